@@ -1,0 +1,4 @@
+public class SocialLinks {
+
+	public const string urlGame = "YOUR_GOOGLE_PLAY_GAME_URL";
+}
