@@ -61,10 +61,10 @@ public class PurchaseTests : SceneTest {
 
 	[Fact]
 	public void StartFillsTheSkusAndRestoresOwnedProductsSilently() {
-		GoogleIAB.ownedProducts.UnionWith (IAPUIManager.numberful_skus_array);
+		GoogleIAB.ownedProducts.UnionWith (IAPUIManager.skus_array);
 		Program.Build ();
 		Assert.DoesNotContain ("AudioSource", Run ());
-		Assert.Equal (IAPUIManager.numberful_skus_array, IAPUIManager.sku_itemType);
+		Assert.Equal (IAPUIManager.skus_array, IAPUIManager.sku_itemType);
 		Assert.Equal (new[] { 99, 99, 99 }, IAPUIManager.sku_price);
 		Assert.Equal (new[] { "USD", "USD", "USD" }, IAPUIManager.sku_currency);
 		Assert.True (PreferencesManager.GetHeptagonUnlock () && PreferencesManager.GetOctagonUnlock () && DataManager.dataManager.isNoAds);

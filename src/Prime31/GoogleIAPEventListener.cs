@@ -73,14 +73,14 @@ namespace Prime31
 				foreach (GooglePurchase cur_purchase in purchases)
 					cur_skus_purchased.Add(cur_purchase.productId);
 				
-				if ( cur_skus_purchased.Contains (IAPUIManager.numberful_skus_array[2]) ) {
+				if ( cur_skus_purchased.Contains (IAPUIManager.skus_array[2]) ) {
 					if (!DataManager.dataManager.isNoAds)
 						DataManager.dataManager.SetNoAds();
 				}
-				if ( cur_skus_purchased.Contains (IAPUIManager.numberful_skus_array[0]) ) {
+				if ( cur_skus_purchased.Contains (IAPUIManager.skus_array[0]) ) {
 					DataManager.dataManager.Unlock_Heptagon_NoSound();
 				}
-				if ( cur_skus_purchased.Contains (IAPUIManager.numberful_skus_array[1]) ) {
+				if ( cur_skus_purchased.Contains (IAPUIManager.skus_array[1]) ) {
 					DataManager.dataManager.Unlock_Octagon_NoSound();
 				}
 			}
@@ -102,29 +102,29 @@ namespace Prime31
 		{
 			int index = 0;
 			
-			if (purchase.productId.Equals(IAPUIManager.numberful_skus_array[0]) ) {
+			if (purchase.productId.Equals(IAPUIManager.skus_array[0]) ) {
 				index = 0;
 				DataManager.dataManager.Unlock_Heptagon();
 				Debug.Log( "purchaseSucceededEvent: " + purchase );
 				GameAnalytics.NewDesignEvent("Purchase:Heptagon:Complete");
-				GameAnalytics.NewBusinessEventGooglePlay(IAPUIManager.sku_currency[index], IAPUIManager.sku_price[index], IAPUIManager.sku_itemType[index], IAPUIManager.numberful_skus_array[index], Application.loadedLevelName, null, purchase.signature);
+				GameAnalytics.NewBusinessEventGooglePlay(IAPUIManager.sku_currency[index], IAPUIManager.sku_price[index], IAPUIManager.sku_itemType[index], IAPUIManager.skus_array[index], Application.loadedLevelName, null, purchase.signature);
 				popup_IAP.popup.DisappearPopUp();
                 
 			}
-			else if(purchase.productId.Equals(IAPUIManager.numberful_skus_array[1]) ) {
+			else if(purchase.productId.Equals(IAPUIManager.skus_array[1]) ) {
 				index = 1;
 				DataManager.dataManager.Unlock_Octagon();
 				Debug.Log( "purchaseSucceededEvent: " + purchase );
 				GameAnalytics.NewDesignEvent("Purchase:Octagon:Complete");
-				GameAnalytics.NewBusinessEventGooglePlay(IAPUIManager.sku_currency[index], IAPUIManager.sku_price[index], IAPUIManager.sku_itemType[index], IAPUIManager.numberful_skus_array[index], Application.loadedLevelName, null, purchase.signature);
+				GameAnalytics.NewBusinessEventGooglePlay(IAPUIManager.sku_currency[index], IAPUIManager.sku_price[index], IAPUIManager.sku_itemType[index], IAPUIManager.skus_array[index], Application.loadedLevelName, null, purchase.signature);
 				popup_IAP.popup.DisappearPopUp();
 			}
-			else if(purchase.productId.Equals(IAPUIManager.numberful_skus_array[2]) ) {
+			else if(purchase.productId.Equals(IAPUIManager.skus_array[2]) ) {
 				index = 2;
 				DataManager.dataManager.SetNoAds();
 				Debug.Log( "purchaseSucceededEvent: " + purchase );
 				GameAnalytics.NewDesignEvent("Purchase:RemoveAds:Complete");
-				GameAnalytics.NewBusinessEventGooglePlay(IAPUIManager.sku_currency[index], IAPUIManager.sku_price[index], IAPUIManager.sku_itemType[index], IAPUIManager.numberful_skus_array[index], Application.loadedLevelName, null, purchase.signature);
+				GameAnalytics.NewBusinessEventGooglePlay(IAPUIManager.sku_currency[index], IAPUIManager.sku_price[index], IAPUIManager.sku_itemType[index], IAPUIManager.skus_array[index], Application.loadedLevelName, null, purchase.signature);
 			}
 		}
 

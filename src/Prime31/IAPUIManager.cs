@@ -5,7 +5,7 @@ using GameAnalyticsSDK;
 namespace Prime31 {
 	public class IAPUIManager : MonoBehaviourGUI
 	{
-		public static string[] numberful_skus_array = new string[] { "bouncypol_inapp_heptagon", "bouncypol_inapp_octagon", "bouncypol_inapp_noads" };
+		public static string[] skus_array = new string[] { "bouncypol_inapp_heptagon", "bouncypol_inapp_octagon", "bouncypol_inapp_noads" };
 		public static List<string> sku_currency = new List<string>();
 		public static List<int> sku_price = new List<int>();
 		public static List<string> sku_itemType = new List<string>();
@@ -24,7 +24,7 @@ namespace Prime31 {
 		void Update () {
 
 			if(isToQuery) {
-				GoogleIAB.queryInventory(numberful_skus_array);
+				GoogleIAB.queryInventory(skus_array);
 				isToQuery = false;
 			}
 			
@@ -33,21 +33,21 @@ namespace Prime31 {
 		public void PurchaseNoAds()
 		{
 			GameAnalytics.NewDesignEvent("Purchase:RemoveAds:Start");
-			GoogleIAB.purchaseProduct( IAPUIManager.numberful_skus_array[2] );
+			GoogleIAB.purchaseProduct( IAPUIManager.skus_array[2] );
 			
 		}
 
 		public void PurchaseHeptagon()
 		{
 			GameAnalytics.NewDesignEvent("Purchase:Heptagon:Start");
-			GoogleIAB.purchaseProduct( IAPUIManager.numberful_skus_array[0] );
+			GoogleIAB.purchaseProduct( IAPUIManager.skus_array[0] );
 			
 		}
 
 		public void PurchaseOctagon()
 		{
 			GameAnalytics.NewDesignEvent("Purchase:Octagon:Start");
-			GoogleIAB.purchaseProduct( IAPUIManager.numberful_skus_array[1] );
+			GoogleIAB.purchaseProduct( IAPUIManager.skus_array[1] );
 			
 		}
 	}
