@@ -104,7 +104,7 @@ public class Listener_Buttons_lose : MonoBehaviour {
 
 	public void ShareSreenshot() {
 		GameAnalytics.NewDesignEvent("GameOver:Share:Screenshot");
-		string sendText = CustomLocalizationText.customLoc.allStrings[29] + " " + LastScore.lastScore.lastScoreGame.ToString() + " " +  CustomLocalizationText.customLoc.allStrings[30] + " " + SocialLinks.urlGame.ToString();
+		string sendText = CustomLocalizationText.customLoc.allStrings[29] + " " + LastScore.lastScore.lastScoreGame.ToString() + " " +  CustomLocalizationText.customLoc.allStrings[30] + " " + SocialLinks.urlGame;
 		MobileNative.ShareScreenshot (sendText);
 	}
 	
